@@ -4,6 +4,13 @@ using UnityEngine;
 [Serializable]
 public partial class Splash : MonoBehaviour
 {
+    public GUITexture splashTexture;
+    public int appearanceTime;
+    public int stayTime;
+    private int state;
+    private float appearanceAtTime;
+    private float stayAtTime;
+
     public Splash()
     {
         appearanceTime = 1;
