@@ -71,6 +71,7 @@ public class ScriptTests
     [Fact]
     public void OrbitHoldsStillInTheCornerAndShowsTheCursorWithoutAButton()
     {
+        Cursor.visible = false;
         Assert.Equal(0, OrbitFrame(1, 249, 351, 1, 1).position.z);
         OrbitFrame(-1, 400, 300, 1, 1);
         Assert.True(Cursor.visible);
