@@ -28,13 +28,13 @@ public partial class MouseOrbit : MonoBehaviour
         x = vector.y;
         y = vector.x;
 
-        if ((UnityEngine.Object)this.GetComponent<Rigidbody>())
+        if (this.GetComponent<Rigidbody>())
             this.GetComponent<Rigidbody>().freezeRotation = true;
     }
 
     public virtual void LateUpdate()
     {
-        if ((UnityEngine.Object)target && (Input.GetMouseButton(0) || Input.GetMouseButton(1)))
+        if (target && (Input.GetMouseButton(0) || Input.GetMouseButton(1)))
         {
             Vector3 mousePosition = Input.mousePosition;
 
@@ -49,10 +49,10 @@ public partial class MouseOrbit : MonoBehaviour
                 x = x + (Input.GetAxis("Mouse X") * xSpeed) * 0.02f;
                 y = y - (Input.GetAxis("Mouse Y") * ySpeed) * 0.02f;
                 y = MouseOrbit.ClampAngle(y, yMinLimit, yMaxLimit);
-                Quaternion quaternion = Quaternion.Euler(y, x, (float)0);
+                Quaternion quaternion = Quaternion.Euler(y, x, 0);
                 // This places the camera `distance` units behind the target along the rotated -Z
                 // axis, so it faces the target.
-                Vector3    vector     = quaternion * new Vector3((float)0, (float)0, -distance) + target.position;
+                Vector3    vector     = quaternion * new Vector3(0, 0, -distance) + target.position;
 
                 transform.rotation = quaternion;
                 transform.position = vector;
