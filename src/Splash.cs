@@ -31,10 +31,10 @@ public partial class Splash : MonoBehaviour
         Color startColor = splashTexture.color;
         startColor.a = (float)0;
         splashTexture.color = startColor;
-        this.appearanceAtTime = (float)Time.time + appearanceTime;
+        this.appearanceAtTime = Time.time + appearanceTime;
         this.state = 0;
         // With no texture, the splash is skipped and the next scene loads.
-        if (!(bool)splashTexture.texture)
+        if (!splashTexture.texture)
             Application.LoadLevel(Application.loadedLevel + 1);
     }
 
@@ -56,12 +56,12 @@ public partial class Splash : MonoBehaviour
             else
             {
                 state = 1;
-                stayAtTime = (float)Time.time + stayTime;
+                stayAtTime = Time.time + stayTime;
             }
         if (state == 1 && Time.time > this.stayAtTime)
         {
             state = 2;
-            appearanceAtTime = (float)Time.time + appearanceTime;
+            appearanceAtTime = Time.time + appearanceTime;
         }
         if (state == 2)
             if (Time.time <= appearanceAtTime)
