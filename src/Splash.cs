@@ -47,10 +47,8 @@ public partial class Splash : MonoBehaviour
             {
                 // Alpha rises by deltaTime each frame, so it reaches about 1 after an
                 // appearanceTime of 1 second.
-                float color1 = splashTexture.color.a + UnityEngine.Time.deltaTime;
-
                 Color fadeIn = splashTexture.color;
-                fadeIn.a = (float)color1;
+                fadeIn.a = splashTexture.color.a + Time.deltaTime;
                 splashTexture.color = fadeIn;
             }
             else
@@ -66,10 +64,8 @@ public partial class Splash : MonoBehaviour
         if (state == 2)
             if (Time.time <= appearanceAtTime)
             {
-                float color = splashTexture.color.a - UnityEngine.Time.deltaTime;
-
                 Color fadeOut = splashTexture.color;
-                fadeOut.a = (float)color;
+                fadeOut.a = splashTexture.color.a - Time.deltaTime;
                 splashTexture.color = fadeOut;
             }
             else
