@@ -48,7 +48,7 @@ public partial class Splash : MonoBehaviour
                 // Alpha rises by deltaTime each frame, so it reaches about 1 after an
                 // appearanceTime of 1 second.
                 Color fadeIn = splashTexture.color;
-                fadeIn.a = splashTexture.color.a + Time.deltaTime;
+                fadeIn.a += Time.deltaTime;
                 splashTexture.color = fadeIn;
             }
             else
@@ -65,7 +65,7 @@ public partial class Splash : MonoBehaviour
             if (Time.time <= appearanceAtTime)
             {
                 Color fadeOut = splashTexture.color;
-                fadeOut.a = splashTexture.color.a - Time.deltaTime;
+                fadeOut.a -= Time.deltaTime;
                 splashTexture.color = fadeOut;
             }
             else
